@@ -42,7 +42,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                         rangeChecker: new Range(0, Int32.MaxValue),
                         true),
                 AttributeFactory.CreateEnumAttribute<long>(
-                        AttributeAccessBehavior.MonitorModeReadOnly,
+                        AttributeAccess.MonitorModeReadOnly,
                         UpdateBehavior.Monitor,
                         0,
                         new Dictionary<string, int> { { "TDSCDMASignal", 0 } },
