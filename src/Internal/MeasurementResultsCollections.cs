@@ -11,7 +11,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
         /// This tag is computed once per type load and shared by every result checker below, so
         /// each result's availability follows the same SEM enable setting.
         /// </summary>
-        private static readonly string MeasurementEnabledTag = AttributeTag.Sem_MeasurementEnabled.ToString();
+        private static readonly string MeasurementEnabledTag = AttributeTag.MeasurementEnabled.ToString();
         /// <summary>
         /// Every offset attribute, the count and the index are filed under this one folder. Because
         /// it is a public const, other assemblies that use it copy the value at compile time, so a
@@ -117,7 +117,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                     true,
                     true,
                     "Lower Offset Measurement Status",
-                    AttributeTag.Sem_OffsetResult_MeasurementStatus_Lower.ToString(),
+                    AttributeTag.LowerOffsetMeasurementStatus.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     new Dictionary<long, string>
@@ -143,7 +143,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                       true,
                       true,
                     "Lower Offset Absolute Integrated Power",
-                    AttributeTag.Sem_OffsetResult_AbsolutePower_Lower.ToString(),
+                    AttributeTag.LowerOffsetAbsoluteIntegratedPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -164,7 +164,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Relative Integrated Power",
-                    AttributeTag.Sem_OffsetResult_RelativePower_Lower.ToString(),
+                    AttributeTag.LowerOffsetRelativeIntegratedPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -184,7 +184,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Absolute Peak Power",
-                    AttributeTag.Sem_OffsetResult_AbsolutePeakPower_Lower.ToString(),
+                    AttributeTag.LowerOffsetAbsolutePeakPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -203,7 +203,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Relative Peak Power",
-                    AttributeTag.Sem_OffsetResult_RelativePeakPower_Lower.ToString(),
+                    AttributeTag.LowerOffsetRelativePeakPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -224,7 +224,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Peak Frequency",
-                    AttributeTag.Sem_OffsetResult_PeakFrequency_Lower.ToString(),
+                    AttributeTag.LowerOffsetPeakFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -233,9 +233,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                     new FrequencyFormatter(),
                     true));
 
-            // The display name, the tag and the unit checker are set independently here. Each must
-            // be checked against the tag when entries are edited, because nothing ties the three
-            // together.
+            // Each tag is the results formatter's column tag that the display name names, so the
+            // Lower and Upper tables find these attributes.
             attributes.Add(AttributeFactory.CreateDoubleAttribute(
                     AttributeAccess.Get,
                     UpdateBehavior.GlobalFetchOnCoercionPropertyIsUpdated,
@@ -246,7 +245,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Margin",
-                    AttributeTag.Sem_OffsetResult_MarginAbsolutePower_Lower.ToString(),
+                    AttributeTag.LowerOffsetMargin.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -255,8 +254,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                     new LogUnitsFormatter(),
                     true));
 
-            // As above, the name, the tag and the unit checker are chosen separately for each
-            // margin entry.
             attributes.Add(AttributeFactory.CreateDoubleAttribute(
                     AttributeAccess.Get,
                     UpdateBehavior.GlobalFetchOnCoercionPropertyIsUpdated,
@@ -267,7 +264,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Margin Absolute Power",
-                    AttributeTag.Sem_OffsetResult_MarginRelativePower_Lower.ToString(),
+                    AttributeTag.LowerOffsetMarginAbsolutePower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -286,7 +283,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Margin Relative Power",
-                    AttributeTag.Sem_OffsetResult_MarginRelativePeakPower_Lower.ToString(),
+                    AttributeTag.LowerOffsetMarginRelativePower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -305,7 +302,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Margin Frequency",
-                    AttributeTag.Sem_OffsetResult_MarginPeakFrequency_Lower.ToString(),
+                    AttributeTag.LowerOffsetMarginFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -326,7 +323,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Start Frequency",
-                    AttributeTag.Sem_OffsetResult_StartFrequency_Lower.ToString(),
+                    AttributeTag.LowerOffsetStartFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -345,7 +342,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Lower Offset Stop Frequency",
-                    AttributeTag.Sem_OffsetResult_StopFrequency_Lower.ToString(),
+                    AttributeTag.LowerOffsetStopFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -367,7 +364,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                     true,
                     true,
                     "Upper Offset Measurement Status",
-                    AttributeTag.Sem_OffsetResult_MeasurementStatus_Upper.ToString(),
+                    AttributeTag.UpperOffsetMeasurementStatus.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     new Dictionary<long, string>
@@ -391,7 +388,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                       true,
                       true,
                     "Upper Offset Absolute Integrated Power",
-                    AttributeTag.Sem_OffsetResult_AbsolutePower_Upper.ToString(),
+                    AttributeTag.UpperOffsetAbsoluteIntegratedPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -411,7 +408,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Relative Integrated Power",
-                    AttributeTag.Sem_OffsetResult_RelativePower_Upper.ToString(),
+                    AttributeTag.UpperOffsetRelativeIntegratedPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -431,7 +428,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Absolute Peak Power",
-                    AttributeTag.Sem_OffsetResult_AbsolutePeakPower_Upper.ToString(),
+                    AttributeTag.UpperOffsetAbsolutePeakPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -451,7 +448,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Relative Peak Power",
-                    AttributeTag.Sem_OffsetResult_RelativePeakPower_Upper.ToString(),
+                    AttributeTag.UpperOffsetRelativePeakPower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -471,7 +468,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Peak Frequency",
-                    AttributeTag.Sem_OffsetResult_PeakFrequency_Upper.ToString(),
+                    AttributeTag.UpperOffsetPeakFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -492,7 +489,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Margin",
-                    AttributeTag.Sem_OffsetResult_MarginAbsolutePower_Upper.ToString(),
+                    AttributeTag.UpperOffsetMargin.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -513,7 +510,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Margin Absolute Power",
-                    AttributeTag.Sem_OffsetResult_MarginRelativePower_Upper.ToString(),
+                    AttributeTag.UpperOffsetMarginAbsolutePower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -534,7 +531,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Margin Relative Power",
-                    AttributeTag.Sem_OffsetResult_MarginRelativePeakPower_Upper.ToString(),
+                    AttributeTag.UpperOffsetMarginRelativePower.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -554,7 +551,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Margin Frequency",
-                    AttributeTag.Sem_OffsetResult_MarginPeakFrequency_Upper.ToString(),
+                    AttributeTag.UpperOffsetMarginFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -575,7 +572,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Start Frequency",
-                    AttributeTag.Sem_OffsetResult_StartFrequency_Upper.ToString(),
+                    AttributeTag.UpperOffsetStartFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
@@ -594,7 +591,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                      true,
                      true,
                     "Upper Offset Stop Frequency",
-                    AttributeTag.Sem_OffsetResult_StopFrequency_Upper.ToString(),
+                    AttributeTag.UpperOffsetStopFrequency.ToString(),
                     OffsetMeasurementFolder,
                     new MeasurementResultStateChecker(MeasurementEnabledTag),
                     double.NaN,
