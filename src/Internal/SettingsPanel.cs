@@ -42,7 +42,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
       /// </summary>
       private static readonly List<(string, string)> SweepTimeTagsWithAutoSwitch = new List<(string, string)>
       {
-         (AttributeTag.SweepTimeAuto.ToString(), AttributeTag.SweepTimeInterval.ToString())
+         (AttributeTag.AutoSweepTimeEnabled.ToString(), AttributeTag.SemSweepTime.ToString())
       };
 
       #endregion Tier 1 Controls
@@ -51,7 +51,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
 
       private static readonly AttributeTag[] Tier2AveragingTags = new[]
       {
-         AttributeTag.AveragingCount,
+         AttributeTag.SemAveragingCount,
       };
 
       private static readonly AttributeTag[] Tier2AdvancedTags = new[]
@@ -125,10 +125,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
 
             viewModelAttributes.AddRange(tierTwoSettingsPanelBuilder.CreateGroupViewModelAttributes(attributeDictionary, Tier2TagsByGroupBeforeOffset));
 
-            // The offset rows come from the repeated SemOffsetConfiguration collection rather than
-            // from single attributes. This is why they go through the collection dictionary.
+            // The offset rows come from the repeated offset collection, filed under its count's
+            // SemNumberOfOffsets tag, rather than from single attributes. This is why they go
+            // through the collection dictionary.
             var offsetsViewModels = tierTwoSettingsPanelBuilder.CreateGroupWithAttributes(OffsetGroup,
-               tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromCollection(AttributeTag.SemOffsetConfiguration.ToString(), attributeCollectionDictionary)
+               tierTwoSettingsPanelBuilder.CreateViewModelAttributesFromCollection(AttributeTag.SemNumberOfOffsets.ToString(), attributeCollectionDictionary)
             );
 
             viewModelAttributes.AddRange(offsetsViewModels);
