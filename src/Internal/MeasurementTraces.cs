@@ -14,7 +14,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
    {
       private const string SignalSpecifier = "TDSCDMASignal";
       private const string ResultSpecifier = "TDSCDMAResult";
-      private static readonly string MeasurementTraceEnabledTag = AttributeTag.TraceEnabled.ToString();
+      private static readonly string MeasurementTraceEnabledTag = AttributeTag.SemAllTracesEnabled.ToString();
       private static readonly string MeasurementEnabledTag = AttributeTag.MeasurementEnabled.ToString();
 
       private static readonly string TraceLabel = Strings.TraceLabel;

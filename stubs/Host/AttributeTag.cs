@@ -57,7 +57,6 @@ namespace NationalInstruments.InstrumentFramework.RFmx
         Sem_OffsetResult_NumberOfMeasuredOffsets,
         StartFrequency,
         StopFrequency,
-        TraceEnabled,
         UpperOffsetAbsoluteIntegratedPower,
         UpperOffsetAbsolutePeakPower,
         UpperOffsetMargin,
