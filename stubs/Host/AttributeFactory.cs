@@ -3,6 +3,7 @@
 using NationalInstruments.InstrumentFramework.RFSigAn;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
 {
@@ -89,58 +90,57 @@ namespace NationalInstruments.InstrumentFramework.RFmx.RFSigAn
         }
     }
 
-    /// <summary>Enabled while the auto sweep time attribute with the tag is off.</summary>
-    public class SweepTimeStateChecker : IStateChecker
+    /// <summary>
+    /// Enabled while every attribute with one of the tags holds the flag; a tag that no attribute
+    /// carries means not enabled.
+    /// </summary>
+    public abstract class FlagStateChecker : IStateChecker
     {
-        private readonly string autoSweepTimeTag;
+        private readonly bool flag;
 
-        public SweepTimeStateChecker(string autoSweepTimeTag)
+        private readonly string[] tags;
+
+        protected FlagStateChecker(bool flag, params string[] tags)
         {
-            this.autoSweepTimeTag = autoSweepTimeTag;
+            this.flag = flag;
+            this.tags = tags;
         }
 
         /// <inheritdoc />
         public bool IsEnabled(InstrumentSession session, IEnumerable<IDriverAttribute> hostAttributes)
         {
-            return AttributeUtility.ReadFlag(session, hostAttributes, this.autoSweepTimeTag) == false;
+            return this.tags.All(tag =>
+            {
+                IDriverAttribute attribute = AttributeUtility.GetAttributeFromTag(hostAttributes, tag);
+                return attribute != null && Convert.ToBoolean(attribute.GetValue(session)) == this.flag;
+            });
+        }
+    }
+
+    /// <summary>Enabled while the auto sweep time attribute with the tag is off.</summary>
+    public class SweepTimeStateChecker : FlagStateChecker
+    {
+        public SweepTimeStateChecker(string autoSweepTimeTag)
+            : base(false, autoSweepTimeTag)
+        {
         }
     }
 
     /// <summary>Enabled while the measurement enable attribute with the tag is on.</summary>
-    public class MeasurementResultStateChecker : IStateChecker
+    public class MeasurementResultStateChecker : FlagStateChecker
     {
-        private readonly string measurementEnabledTag;
-
         public MeasurementResultStateChecker(string measurementEnabledTag)
+            : base(true, measurementEnabledTag)
         {
-            this.measurementEnabledTag = measurementEnabledTag;
-        }
-
-        /// <inheritdoc />
-        public bool IsEnabled(InstrumentSession session, IEnumerable<IDriverAttribute> hostAttributes)
-        {
-            return AttributeUtility.ReadFlag(session, hostAttributes, this.measurementEnabledTag) == true;
         }
     }
 
     /// <summary>Enabled while both the measurement enable and the trace enable attributes are on.</summary>
-    public class MeasurementTraceStateChecker : IStateChecker
+    public class MeasurementTraceStateChecker : FlagStateChecker
     {
-        private readonly string measurementEnabledTag;
-
-        private readonly string traceEnabledTag;
-
         public MeasurementTraceStateChecker(string measurementEnabledTag, string traceEnabledTag)
+            : base(true, measurementEnabledTag, traceEnabledTag)
         {
-            this.measurementEnabledTag = measurementEnabledTag;
-            this.traceEnabledTag = traceEnabledTag;
-        }
-
-        /// <inheritdoc />
-        public bool IsEnabled(InstrumentSession session, IEnumerable<IDriverAttribute> hostAttributes)
-        {
-            return AttributeUtility.ReadFlag(session, hostAttributes, this.measurementEnabledTag) == true
-                && AttributeUtility.ReadFlag(session, hostAttributes, this.traceEnabledTag) == true;
         }
     }
 }

@@ -179,12 +179,5 @@ namespace NationalInstruments.InstrumentFramework.RFSigAn
         {
             return attributes.FirstOrDefault(attribute => attribute?.Tag == tag);
         }
-
-        /// <summary>Reads the flag of the attribute with the tag; null where no attribute carries it.</summary>
-        internal static bool? ReadFlag(InstrumentSession session, IEnumerable<IDriverAttribute> attributes, string tag)
-        {
-            IDriverAttribute attribute = GetAttributeFromTag(attributes, tag);
-            return attribute == null ? null : Convert.ToBoolean(attribute.GetValue(session));
-        }
     }
 }
