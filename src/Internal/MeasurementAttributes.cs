@@ -121,7 +121,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
             true,
             false));
 
-            // This passes 7372839, the same second identifier given to the enable attribute above.
+            // Its own identifier, 7372839, is the all-traces id that the enable attribute above is given.
             allAttributes.Add(AttributeFactory.CreateBooleanAttribute(
             AttributeAccess.ReadWrite,
             UpdateBehavior.Monitor,
