@@ -47,7 +47,7 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
                         new MeasurementResultStateChecker(MeasurementEnabledTag),
                         3,
                         new DefaultMetricUnitsChecker(Units.None),
-                        new Range(0, 2147483647),
+                        new Range(0, int.MaxValue),
                     true),
                     AttributeFactory.CreateEnumAttribute(
                         AttributeAccess.Get,
