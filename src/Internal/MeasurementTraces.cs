@@ -113,13 +113,11 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
       /// </summary>
       private static IEnumerable<IDriverAttribute> CreateAttributesDeterminingTraceAvailability(IEnumerable<IDriverAttribute> modeAttributes)
       {
-         var attributesDependentOnNumberOfTraces = new List<IDriverAttribute>
+         return new List<IDriverAttribute>
          {
             AttributeUtility.GetAttributeFromTag(modeAttributes, MeasurementEnabledTag),
             AttributeUtility.GetAttributeFromTag(modeAttributes, MeasurementTraceEnabledTag),
          };
-
-         return attributesDependentOnNumberOfTraces;
       }
 
       /// <summary>
