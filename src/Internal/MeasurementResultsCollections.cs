@@ -87,8 +87,8 @@ namespace NationalInstruments.InstrumentFramework.RFmx.Tdscdma.Sem.Internal
             List<IDriverAttribute> attributes = CreateOffsetResults(index);
             // Offset groups have no nested repeated collections. A zero-capacity empty list is
             // passed so the group factory still receives a non-null collection.
-            List<IRepeatedAttributesCollection> noGroup = new List<IRepeatedAttributesCollection>(0);
-            return RepeatedAttributeGroupFactory.CreateRepeatedAttributeGroup(attributes, noGroup);
+            List<IRepeatedAttributesCollection> nestedCollections = new List<IRepeatedAttributesCollection>(0);
+            return RepeatedAttributeGroupFactory.CreateRepeatedAttributeGroup(attributes, nestedCollections);
         }
 
         /// <summary>
