@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Tdscdma.Sem.Tests
 {
-    /// <summary>Job 1: the host finds the factory and creates the measurement.</summary>
+    /// <summary>The host finds the factory and creates the measurement.</summary>
     public class DiscoveryTests
     {
         [Fact]

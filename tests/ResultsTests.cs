@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Tdscdma.Sem.Tests
 {
-    /// <summary>Jobs 4 and 5: the primary results, the offset results and their tables.</summary>
+    /// <summary>The primary results, the offset results and their tables.</summary>
     public class ResultsTests
     {
         private readonly MeasurementHost host = new MeasurementHost(new MeasurementFactory(), new InstrumentSession());

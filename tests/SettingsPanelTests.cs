@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tdscdma.Sem.Tests
 {
-    /// <summary>Job 7: the settings panel's two tiers.</summary>
+    /// <summary>The settings panel's two tiers.</summary>
     public class SettingsPanelTests
     {
         private readonly MeasurementHost host = new MeasurementHost(new MeasurementFactory(), new InstrumentSession());

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tdscdma.Sem.Tests
 {
-    /// <summary>Jobs 2 and 3: the measurement's settings and its offset configuration.</summary>
+    /// <summary>The measurement's settings and its offset configuration.</summary>
     public class SettingsTests
     {
         private readonly MeasurementHost host = new MeasurementHost(new MeasurementFactory(), new InstrumentSession());

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Tdscdma.Sem.Tests
 {
-    /// <summary>Job 6: the SEM trace.</summary>
+    /// <summary>The SEM trace.</summary>
     public class TraceTests
     {
         private readonly MeasurementHost host = new MeasurementHost(new MeasurementFactory(), new InstrumentSession());
